@@ -1,0 +1,29 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+/// <summary>
+/// Touching this with the Player tag loads the ClearEX scene.
+/// </summary>
+public class ClearPointEX : MonoBehaviour
+{
+    // Start is called before the first frame update
+    void Start()
+    {
+        
+    }
+
+    private void OnTriggerEnter2D(Collider2D col)
+    {
+        // Only objects tagged Player trigger the scene change.
+        if (col.gameObject.tag == "Player")
+        {
+            SceneManager.LoadScene("ClearEX");
+        }
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        
+    }
+}

@@ -75,4 +75,35 @@ public class MenuTests : Scene
         Host.Frame(KeyCode.Escape);
         Assert.True(Host.Quitted);
     }
+
+    [Fact]
+    public void TitleEffectsSlideFadeLoopAndSpawnClouds()
+    {
+        Host.Frames(24);
+        Assert.Equal(0, GameObject.Find("TitleMoji").transform.localPosition.y);
+        Host.Frames(11);
+        Assert.Equal(0, GameObject.Find("FADE").GetComponent<Image>().color.a, 3);
+        Host.Frames(41);
+        Assert.Equal(2.74f, GameObject.Find("TitleMoji").transform.localPosition.y, 3);
+        Assert.Equal(0.72f, GameObject.Find("TitleRandom").transform.localPosition.x, 3);
+        var blink = GameObject.Find("KieruMoji").GetComponent<Text>();
+        Host.Frames(49);
+        Assert.Equal(0.5f, blink.color.a, 2);
+        Host.Frames(25);
+        Assert.Equal(0.15f, GameObject.Find("TitleBGM").GetComponent<AudioSource>().volume, 3);
+        Host.Frames(10);
+        Assert.Equal(1, blink.color.a, 3);
+        var cloud = GameObject.Find("TitleKumo");
+        Host.Frames(90);
+        Assert.Equal(1, cloud.GetComponent<SpriteRenderer>().color.a, 3);
+        Assert.Equal(0.5f, cloud.transform.position.x, 2);
+        Host.Frames(1005);
+        Assert.Equal(0, cloud.transform.position.y, 2);
+        var kumo = GameObject.FindObjectOfType<kumo>().transform;
+        var x = kumo.position.x;
+        Host.Frames(10);
+        Assert.Equal(x + 0.1f, kumo.position.x, 3);
+        Assert.InRange(kumo.position.y, -10, 59);
+        Assert.InRange(kumo.localScale.x, 0.1f, 0.5f);
+    }
 }

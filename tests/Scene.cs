@@ -20,6 +20,16 @@ public abstract class Scene
         target.SendMessage(message, contact);
     }
 
+    /// <summary>Presses and releases each key in turn, a frame each.</summary>
+    protected static void Press(params KeyCode[] keys)
+    {
+        foreach (var key in keys)
+        {
+            Host.Frame(key);
+            Host.Frame();
+        }
+    }
+
     protected static T Make<T>(string name, string tag = "Untagged") where T : Component, new()
     {
         return new GameObject(name) { tag = tag }.AddComponent<T>();

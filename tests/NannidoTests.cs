@@ -5,10 +5,11 @@ using Xunit;
 /// <summary>J3: the difficulty select.</summary>
 public class NannidoTests : Scene
 {
-    readonly GameObject marker = new GameObject("nannido");
+    readonly GameObject marker;
 
     public NannidoTests()
     {
+        marker = new GameObject("nannido");
         Host.Set(Make<NanidoSentaku>("NanidoSentaku"), "nannido", marker);
     }
 

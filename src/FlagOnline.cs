@@ -9,12 +9,11 @@ public class FlagOnline   : MonoBehaviourPunCallbacks
         
     }
     /// <summary>
-    /// Reads PlayerController rather than PlayerControllerOnline; an object without that component
-    /// makes this throw.
+    /// Sets the touching online player's checkpoint to this flag and plays its effects.
     /// </summary>
     private void OnTriggerEnter2D(Collider2D col){
         if(col.gameObject.tag == "Player" ){
-            col.GetComponent<PlayerController>().CheckPos = gameObject.transform.position;
+            col.GetComponent<PlayerControllerOnline>().CheckPos = gameObject.transform.position;
             GetComponent<ParticleSystem>().Play();
             GetComponent<AudioSource>().Play();
 

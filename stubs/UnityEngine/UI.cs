@@ -20,11 +20,9 @@ namespace UnityEngine.UI
     {
         public string text = "";
         public bool interactable = true;
-        public bool isFocused;
 
         public void ActivateInputField()
         {
-            isFocused = true;
         }
     }
 }

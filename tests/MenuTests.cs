@@ -17,8 +17,7 @@ public class MenuTests : Scene
     [Fact]
     public void CursorMovesClampedAndELoadsTheRowsScene()
     {
-        Host.Frame(KeyCode.S);
-        Host.Frame();
+        Press(KeyCode.S);
         Host.Frame(KeyCode.S);
         Assert.Equal(2, Cursor.i);
         Host.Frame(KeyCode.E);
@@ -55,8 +54,7 @@ public class MenuTests : Scene
     [Fact]
     public void CostumeIsKeptAcrossLoadsUntilAClearScene()
     {
-        Host.Frame(KeyCode.J);
-        Host.Frame();
+        Press(KeyCode.J);
         Host.Frame(KeyCode.E);
         var huku = GameObject.FindWithTag("hukucon").GetComponent<HukuController>();
         Assert.Equal(2, huku.j);

@@ -19,13 +19,17 @@ public class CameraController : MonoBehaviour
     {
         if (Input.GetKey(KeyCode.Backspace))
         {
-            // delta is never reset, so separate Backspace holds add up toward the two-second span.
+            // delta is reset on release, so only one Backspace hold counts toward the two-second span.
             delta += Time.deltaTime;
 
             if (delta > span)
             {
                 SceneManager.LoadScene("Menu");
             }
+        }
+        else
+        {
+            delta = 0;
         }
         if (Input.GetKeyDown(KeyCode.S))
         {

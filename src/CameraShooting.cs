@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 
 /// <summary>
-/// Scrolls the camera at velX per second; holding Backspace for 2 s in total goes back to the Menu.
+/// Scrolls the camera at velX per second; holding Backspace for 2 s goes back to the Menu.
 /// </summary>
 public class CameraShooting : MonoBehaviour
 {
@@ -22,12 +22,16 @@ public class CameraShooting : MonoBehaviour
     {
         if(Input.GetKey(KeyCode.Backspace))
         {
-            // The held time is never reset, so separate presses add up toward the 2 s.
+            // The held time is reset on release, so only one hold counts toward the 2 s.
             delta += Time.deltaTime;
             if(delta > span)
             {
                 SceneManager.LoadScene("Menu");
             }
+        }
+        else
+        {
+            delta = 0;
         }
         transform.position += new Vector3(velX * Time.deltaTime, 0, 0);
     }

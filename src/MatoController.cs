@@ -86,5 +86,11 @@ public class MatoController : MonoBehaviour
                 SceneManager.LoadScene("ClearMinigame");
             }
         }
+        // Start has run in miniGame1, so the result scene takes the kept object back here; it goes
+        // with that scene, whichever way the player leaves it.
+        if (SceneManager.GetActiveScene().name == "ClearMinigame")
+        {
+            SceneManager.MoveGameObjectToScene(this.transform.gameObject, SceneManager.GetActiveScene());
+        }
     }
 }

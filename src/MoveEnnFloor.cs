@@ -16,8 +16,8 @@ public class MoveEnnFloor : MonoBehaviour
                 new Vector3(7,  0, 0),
                  new Vector3(0,  0, 0)
                 },
-                10f, PathType.Linear, PathMode.TopDown2D, 10, null)
-        ).SetRelative().SetEase(Ease.Linear).SetLoops(-1);
+                10f, PathType.Linear, PathMode.TopDown2D, 10, null).SetRelative()
+        ).SetEase(Ease.Linear).SetLoops(-1);
     }
 
     // Update is called once per frame

@@ -27,7 +27,10 @@ public class PlayerController : MonoBehaviour
     /// </summary>
     public int look;
     private float jumpForce = 12.5f;
-    private float WalkSpeed = 0.13f;
+    /// <summary>
+    /// Units a second: 0.13 a frame at the 50 frames a second that FPS asks for.
+    /// </summary>
+    private float WalkSpeed = 6.5f;
     public bool onGround = true;
     private Rigidbody2D rigid2D;
     public GameObject TamaPrefab;
@@ -39,8 +42,7 @@ public class PlayerController : MonoBehaviour
     /// </summary>
     float span = 0.001f;
     /// <summary>
-    /// Never reset, so after the first lockout it stays above span and every later lockout lasts
-    /// only one frame.
+    /// Time since the Tama2 hit; reset when the lockout ends, so every lockout lasts span.
     /// </summary>
     float delta = 0;
 
@@ -72,10 +74,10 @@ public class PlayerController : MonoBehaviour
                 // Riding a moving floor means becoming its child so the player moves with it.
                 transform.parent = other.transform.parent.gameObject.transform;
                 // Dividing by the parent's lossyScale cancels the inherited scale, e.g. a parent
-                // scaled 2 gives a local scale of 0.5.
+                // scaled 2 gives a local scale of 0.5; the signs keep the facing and the flip.
                 transform.localScale = new Vector3(
-                1f / other.transform.parent.gameObject.transform.lossyScale.x,
-                1f / other.transform.parent.gameObject.transform.lossyScale.y,
+                Mathf.Sign(transform.localScale.x) / other.transform.parent.gameObject.transform.lossyScale.x,
+                Mathf.Sign(transform.localScale.y) / other.transform.parent.gameObject.transform.lossyScale.y,
                 1f / other.transform.parent.gameObject.transform.lossyScale.z);
             }
         }
@@ -88,6 +90,8 @@ public class PlayerController : MonoBehaviour
     void OnTriggerExit2D(Collider2D col) {
         if (col.gameObject.tag == "Floor") {
             onGround = false;
+            // Leaving a floor also leaves a moving floor that the player rode.
+            transform.parent = null;
         }
     }
 
@@ -132,13 +136,13 @@ public class PlayerController : MonoBehaviour
         if (rigid2D.gravityScale < 0)
         {
             Vector3 scale = transform.localScale;
-            scale.y = -1;
+            scale.y = -Mathf.Abs(scale.y);
             transform.localScale = scale;
         }
         if (rigid2D.gravityScale > 0)
         {
             Vector3 scale = transform.localScale;
-            scale.y = 1;
+            scale.y = Mathf.Abs(scale.y);
             transform.localScale = scale;
         }
 
@@ -149,6 +153,7 @@ public class PlayerController : MonoBehaviour
             if(delta > span)
             {
                 Hitted = false;
+                delta = 0;
             }
         }
 
@@ -178,18 +183,17 @@ public class PlayerController : MonoBehaviour
             key = 1;
             if(Input.GetKey(KeyCode.LeftShift))
             {
-                // Shift changes nothing when moving right; both branches move 1.5 × WalkSpeed per
-                // frame.
-                transform.Translate(1.5f * WalkSpeed, 0, 0);
+                // As to the left, Shift gives 1.5 × WalkSpeed and no Shift gives 1 × WalkSpeed.
+                transform.Translate(1.5f * WalkSpeed * Time.deltaTime, 0, 0);
                 Vector3 scale = transform.localScale;
-                scale.x = 1;
+                scale.x = Mathf.Abs(scale.x);
                 transform.localScale = scale;
             }
             else
             {
-                transform.Translate(1.5f * WalkSpeed, 0, 0);
+                transform.Translate(WalkSpeed * Time.deltaTime, 0, 0);
                 Vector3 scale = transform.localScale;
-                scale.x = 1;
+                scale.x = Mathf.Abs(scale.x);
                 transform.localScale = scale;
             }
         }
@@ -199,16 +203,16 @@ public class PlayerController : MonoBehaviour
             if (Input.GetKey(KeyCode.LeftShift))
             {
                 // Moving left, Shift gives 1.5 × WalkSpeed and no Shift gives 1 × WalkSpeed.
-                transform.Translate(-1.5f * WalkSpeed, 0, 0);
+                transform.Translate(-1.5f * WalkSpeed * Time.deltaTime, 0, 0);
                 Vector3 scale = transform.localScale;
-                scale.x = -1;
+                scale.x = -Mathf.Abs(scale.x);
                 transform.localScale = scale;
             }
             else
             {
-                transform.Translate(-1 * WalkSpeed, 0, 0);
+                transform.Translate(-1 * WalkSpeed * Time.deltaTime, 0, 0);
                 Vector3 scale = transform.localScale;
-                scale.x = -1;
+                scale.x = -Mathf.Abs(scale.x);
                 transform.localScale = scale;
             }
         }

@@ -23,7 +23,8 @@ public class PlayerControllerOnline : MonoBehaviourPunCallbacks
     public GameObject TamaPrefab;
     public GameObject Tama2Prefab;
     private float jumpForce = 12.5f;
-    private float WalkSpeed = 0.13f;
+    // Units a second: 0.13 a frame at the 50 frames a second that FPS asks for.
+    private float WalkSpeed = 6.5f;
     public bool onGround = true;
     private bool Hitted = false;
     private float delta = 0;
@@ -42,9 +43,11 @@ public class PlayerControllerOnline : MonoBehaviourPunCallbacks
         CheckPos = gameObject.transform.position;
         rigid2D = GetComponent<Rigidbody2D>();
         
-        // Every player instance, remote ones included, creates its own camera that follows it.
+        // Only this client's own player creates a camera that follows it.
+        if(photonView.IsMine){
         var camera = Instantiate(cameraPrefab);
         camera.GetComponent<CameraControllerOnline>().player = this.gameObject;         //カメラにアタッチしてあるスクリプトのpublic変数にGameObjectを入れる
+        }
         // Turns off the scene camera's listener so only one AudioListener stays active.
         GameObject.FindWithTag("MainCamera").GetComponent<AudioListener>().enabled = false;
         
@@ -62,12 +65,12 @@ public class PlayerControllerOnline : MonoBehaviourPunCallbacks
             
             // Parenting to a moving floor makes the player ride it; the scale inverse cancels the
             // parent's scale so the player keeps its world size, for example a parent scale of 2
-            // gives a local scale of 0.5.
+            // gives a local scale of 0.5; the signs keep the facing and the flip.
             if(other.transform.parent.gameObject.tag == "MoveFloor"){ 
                 transform.parent = other.transform.parent.gameObject.transform;
                
                
-                gameObject.transform.localScale = new Vector3(1/other.transform.parent.gameObject.transform.lossyScale.x,1/other.transform.parent.gameObject.transform.lossyScale.y,1/other.transform.parent.gameObject.transform.lossyScale.z);
+                gameObject.transform.localScale = new Vector3(Mathf.Sign(transform.localScale.x)/other.transform.parent.gameObject.transform.lossyScale.x,Mathf.Sign(transform.localScale.y)/other.transform.parent.gameObject.transform.lossyScale.y,1/other.transform.parent.gameObject.transform.lossyScale.z);
            }
         }
         // Touching a wall clears grounded so a jump can't start off a wall.
@@ -79,6 +82,8 @@ public class PlayerControllerOnline : MonoBehaviourPunCallbacks
     private void OnTriggerExit2D(Collider2D col){
         if(col.gameObject.tag == "Floor"){
             onGround =false;
+            // Leaving a floor also leaves a moving floor that the player rode.
+            transform.parent = null;
         }
     }
     private void OnTriggerEnter2D(Collider2D col){
@@ -111,14 +116,14 @@ public class PlayerControllerOnline : MonoBehaviourPunCallbacks
         if(col.gameObject.tag == "Flag"){
             col.GetComponent<ParticleSystem>().Play();
             col.GetComponent<AudioSource>().Play();
-            // Passes the flag GameObject to every client as an RPC argument.
-            photonView.RPC("CheckPoint",RpcTarget.All,col.gameObject);
+            // Passes the flag's position to every client as an RPC argument.
+            photonView.RPC("CheckPoint",RpcTarget.All,col.gameObject.transform.position);
         }
          
     }
     [PunRPC]
-    private void CheckPoint(GameObject flag){
-        CheckPos = flag.transform.position;
+    private void CheckPoint(Vector3 flag){
+        CheckPos = flag;
     }
     [PunRPC]
     private void Jump(float x){
@@ -132,22 +137,22 @@ public class PlayerControllerOnline : MonoBehaviourPunCallbacks
         // Flips the sprite upside down while gravity is reversed, and back when it is normal.
         if(rigid2D.gravityScale < 0){
             Vector3 myScale = this.transform.localScale;
-            myScale.y = -1;
+            myScale.y = -Mathf.Abs(myScale.y);
             transform.localScale = myScale;
         }
         if(rigid2D.gravityScale > 0){
             Vector3 myScale = this.transform.localScale;
-            myScale.y = 1;
+            myScale.y = Mathf.Abs(myScale.y);
             transform.localScale = myScale;
         }
 
         //被弾後の判定時間
         if (Hitted == true) {
-            // delta is never reset, so after the first hit the cooldown passes after a single
-            // frame.
+            // delta is reset when the cooldown ends, so every hit gets the whole span.
             delta += Time.deltaTime;
             if (delta > span) {
                 Hitted = false;
+                delta = 0;
             }
         }
 
@@ -175,17 +180,16 @@ public class PlayerControllerOnline : MonoBehaviourPunCallbacks
             if(photonView.IsMine){
             key = 1;
           if(Input.GetKey(KeyCode.LeftShift)){
-            // Both branches move at the same 1.5x speed, so Shift changes nothing when going
-            // right.
-            transform.Translate(1.5f * WalkSpeed, 0, 0);
+            // As to the left, Shift moves at 1.5x WalkSpeed and no Shift at 1x.
+            transform.Translate(1.5f * WalkSpeed * Time.deltaTime, 0, 0);
             Vector3 myScale = this.transform.localScale;
-                myScale.x = 1;
+                myScale.x = Mathf.Abs(myScale.x);
                 transform.localScale = myScale;
               } 
               else{
-            transform.Translate(1.5f * WalkSpeed, 0, 0);
+            transform.Translate(WalkSpeed * Time.deltaTime, 0, 0);
             Vector3 myScale = this.transform.localScale;
-                myScale.x = 1;
+                myScale.x = Mathf.Abs(myScale.x);
                 transform.localScale = myScale;
               } 
             }
@@ -195,16 +199,16 @@ public class PlayerControllerOnline : MonoBehaviourPunCallbacks
             if(photonView.IsMine){
             key = -1;
             if(Input.GetKey(KeyCode.LeftShift)){
-                transform.Translate(-1.5f*WalkSpeed,0,0);
+                transform.Translate(-1.5f*WalkSpeed*Time.deltaTime,0,0);
                 Vector3 myScale = this.transform.localScale;
-                myScale.x = -1;
+                myScale.x = -Mathf.Abs(myScale.x);
                 transform.localScale = myScale;  
             }
             else{
-            // Without Shift, left is 1x WalkSpeed, slower than right.
-            transform.Translate(-1f*WalkSpeed,0,0);
+            // Without Shift, left is 1x WalkSpeed, as right is.
+            transform.Translate(-1f*WalkSpeed*Time.deltaTime,0,0);
             Vector3 myScale = this.transform.localScale;
-                myScale.x = -1;
+                myScale.x = -Mathf.Abs(myScale.x);
                 transform.localScale = myScale;
             }
             }

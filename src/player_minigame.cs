@@ -50,11 +50,11 @@ public class player_minigame : MonoBehaviour
             onGround = true;
             // The player rides a moving floor by becoming its child. Local scale is the inverse of
             // the floor's world scale, so the player keeps world scale near 1. For example, a
-            // floor at (2, 0.5, 1) gives (0.5, 2, 1).
+            // floor at (2, 0.5, 1) gives (0.5, 2, 1); the signs keep the facing and the flip.
             if(other.transform.parent.gameObject.tag== "MoveFloor")
             {
                 transform.parent = other.transform.parent.gameObject.transform;
-                transform.localScale = new Vector3(1 / other.transform.parent.gameObject.transform.lossyScale.x, 1 / other.transform.parent.gameObject.transform.lossyScale.y, 1 / other.transform.parent.gameObject.transform.lossyScale.z);
+                transform.localScale = new Vector3(Mathf.Sign(transform.localScale.x) / other.transform.parent.gameObject.transform.lossyScale.x, Mathf.Sign(transform.localScale.y) / other.transform.parent.gameObject.transform.lossyScale.y, 1 / other.transform.parent.gameObject.transform.lossyScale.z);
             }
 
         }
@@ -66,13 +66,14 @@ public class player_minigame : MonoBehaviour
         }
     }
     /// <summary>
-    /// Leaving a floor does not unparent the player from a moving floor.
+    /// Leaving a floor also unparents the player from a moving floor.
     /// </summary>
     void OnTriggerExit2D(Collider2D col)
     {
         if (col.gameObject.tag == "Floor")
         {
             onGround = false;
+            transform.parent = null;
         }
     }
 
@@ -108,17 +109,17 @@ public class player_minigame : MonoBehaviour
 
     void Update()
     {
-        // Sprite y-scale follows the sign of gravity. At zero it keeps its last value.
+        // Sprite y-scale follows the sign of gravity, keeping its size. At zero it keeps its last value.
         if (rigid2D.gravityScale < 0)//重力が逆になった時に反転させたい
         {
             var scaleUpDown = transform.localScale;
-            scaleUpDown.y = -1;
+            scaleUpDown.y = -Mathf.Abs(scaleUpDown.y);
             transform.localScale = scaleUpDown;
         }
         if(rigid2D.gravityScale > 0)
         {
             var scaleUpDown = transform.localScale;
-            scaleUpDown.y = 1;
+            scaleUpDown.y = Mathf.Abs(scaleUpDown.y);
             transform.localScale = scaleUpDown;
         }
         if (Hitted)
@@ -127,6 +128,7 @@ public class player_minigame : MonoBehaviour
             if (delta > span)
             {
                 Hitted = false;
+                delta = 0;
             }
         }
         // The jump is aimed away from the current floor, downward on screen when gravity is
@@ -152,13 +154,13 @@ public class player_minigame : MonoBehaviour
             if (Input.GetKey(KeyCode.RightShift))
             {
                 var scaleLeftRight = transform.localScale;
-                scaleLeftRight.x = 1;
+                scaleLeftRight.x = Mathf.Abs(scaleLeftRight.x);
                 transform.localScale = scaleLeftRight;
             }
             else
             {
                 var scaleLeftRight = transform.localScale;
-                scaleLeftRight.x = 1;
+                scaleLeftRight.x = Mathf.Abs(scaleLeftRight.x);
                 transform.localScale = scaleLeftRight;
 
             }
@@ -169,13 +171,13 @@ public class player_minigame : MonoBehaviour
             if (Input.GetKey(KeyCode.RightShift))
             {
                 var scaleLeftRight = transform.localScale;
-                scaleLeftRight.x = -1;
+                scaleLeftRight.x = -Mathf.Abs(scaleLeftRight.x);
                 transform.localScale = scaleLeftRight;
             }
             else
             {
                 var scaleLeftRight = transform.localScale;
-                scaleLeftRight.x = -1;
+                scaleLeftRight.x = -Mathf.Abs(scaleLeftRight.x);
                 transform.localScale = scaleLeftRight;
 
             }

@@ -80,6 +80,19 @@ public class MinigameTests : Scene
     }
 
     [Fact]
+    public void TheKeptScoreGoesWithTheScoreScreenSoAReplayCountsDownAfresh()
+    {
+        Host.Scene("miniGame1", BuildMiniGame1);
+        Host.Load("miniGame1");
+        Host.Frames(3001);
+        Assert.Equal("ClearMinigame", SceneManager.GetActiveScene().name);
+        Host.Frame();
+        Host.Load("miniGame1");
+        Host.Frame();
+        Assert.Equal("miniGame1", SceneManager.GetActiveScene().name);
+    }
+
+    [Fact]
     public void Data4EntersAHigherScoreAboveTheLowerOnes()
     {
         Make<MatoController>("MatoController").score = 25;
@@ -111,5 +124,13 @@ public class MinigameTests : Scene
         Assert.Equal(-1, shot.transform.position.x);
         Host.Frames(2);
         Assert.Equal(-1.4f, shot.transform.position.x, 4);
+        var moving = new GameObject("MoveFloor") { tag = "MoveFloor" };
+        moving.transform.localScale = new Vector3(2, 4, 1);
+        var floor = new GameObject("Floor") { tag = "Floor" };
+        floor.transform.parent = moving.transform;
+        Touch(go, "OnTriggerStay2D", floor);
+        Host.Frame(KeyCode.D);
+        Assert.Equal(1, go.transform.lossyScale.x, 5);
+        Assert.Equal(1, go.transform.lossyScale.y, 5);
     }
 }

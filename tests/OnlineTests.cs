@@ -18,6 +18,7 @@ public class OnlineTests : Scene
         prefab.AddComponent<PhotonView>();
         var player = prefab.AddComponent<PlayerControllerOnline>();
         var camera = Host.Prefab("PlayerCamera");
+        camera.tag = "PlayerCamera";
         camera.AddComponent<Camera>();
         camera.AddComponent<CameraControllerOnline>();
         Host.Set(player, "cameraPrefab", camera);
@@ -88,8 +89,9 @@ public class OnlineTests : Scene
         Assert.True(PhotonNetwork.IsMessageQueueRunning);
         Assert.False(GameObject.FindWithTag("MainCamera").GetComponent<AudioListener>().enabled);
         var x = player.transform.position.x;
+        Application.targetFrameRate = 50;
         Host.Frames(10, KeyCode.D);
-        Assert.Equal(x + 1.95f, player.transform.position.x, 3);
+        Assert.Equal(x + 1.3f, player.transform.position.x, 3);
         Assert.Equal("stay2", player.GetComponent<SpriteRenderer>().sprite.name);
         var camera = GameObject.FindObjectOfType<CameraControllerOnline>();
         Assert.Same(player.gameObject, camera.player);
@@ -116,6 +118,7 @@ public class OnlineTests : Scene
         Host.Frames(5, KeyCode.D);
         Host.Frame(KeyCode.Space, KeyCode.Mouse0);
         Assert.False(remote.photonView.IsMine);
+        Assert.Single(GameObject.FindGameObjectsWithTag("PlayerCamera"));
         Assert.Equal(x, remote.transform.position.x);
         Assert.Equal(0, remote.GetComponent<Rigidbody2D>().velocity.y);
     }
@@ -139,6 +142,25 @@ public class OnlineTests : Scene
         Touch(player.gameObject, "OnTriggerEnter2D", flag.gameObject);
         Host.Frame(KeyCode.R);
         Assert.Equal(50, player.transform.position.x);
+    }
+
+    [Fact]
+    public void TheOnlinePlayerRidesAMoveFloorAtItsSizeUntilItLeaves()
+    {
+        var player = EnterOnline1();
+        var moving = new GameObject("MoveFloor") { tag = "MoveFloor" };
+        moving.transform.localScale = new Vector3(2, 4, 1);
+        var floor = new GameObject("Floor") { tag = "Floor" };
+        floor.transform.parent = moving.transform;
+        Touch(player.gameObject, "OnTriggerStay2D", floor);
+        Host.Frame();
+        Assert.Equal(1, player.transform.lossyScale.y, 5);
+        Touch(player.gameObject, "OnTriggerExit2D", floor);
+        var x = player.transform.position.x;
+        moving.transform.position = new Vector3(10, 0, 0);
+        Assert.Null(player.transform.parent);
+        Assert.Equal(x, player.transform.position.x);
+        Assert.Equal(1, player.transform.localScale.y, 5);
     }
 
     [Fact]

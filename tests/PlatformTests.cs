@@ -48,20 +48,29 @@ public class PlatformTests : Scene
     [Fact]
     public void PlayerWalksJumpsOnGroundAndFiresAShotThatFlies()
     {
+        Application.targetFrameRate = 50;
         Host.Frames(10, KeyCode.D);
-        Assert.Equal(1.95f, player.transform.position.x, 3);
+        Assert.Equal(1.3f, player.transform.position.x, 3);
         Assert.Equal("stay2", player.GetComponent<SpriteRenderer>().sprite.name);
         Host.Frames(2, KeyCode.A);
-        Assert.Equal(1.69f, player.transform.position.x, 3);
+        Assert.Equal(1.04f, player.transform.position.x, 3);
         Assert.Equal(-1, player.transform.localScale.x);
         Host.Frame(KeyCode.Space);
         Assert.Equal(12.5f, body.velocity.y);
         Host.Frame(KeyCode.Mouse0);
         var shot = GameObject.Find("Tama(Clone)");
-        Assert.Equal(0.69f, shot.transform.position.x, 3);
+        Assert.Equal(0.04f, shot.transform.position.x, 3);
         Host.Frames(2);
-        Assert.Equal(0.29f, shot.transform.position.x, 3);
+        Assert.Equal(-0.36f, shot.transform.position.x, 3);
         Assert.True(shot.GetComponent<ParticleSystem>().isPlaying);
+    }
+
+    [Fact]
+    public void ShiftRunsAtTheSameSpeedPerSecondAtAnyFrameRate()
+    {
+        Application.targetFrameRate = 25;
+        Host.Frames(5, KeyCode.D, KeyCode.LeftShift);
+        Assert.Equal(1.95f, player.transform.position.x, 3);
     }
 
     [Fact]
@@ -115,7 +124,7 @@ public class PlatformTests : Scene
     }
 
     [Fact]
-    public void RidingAMoveFloorMakesItTheParentAtUnitWorldScale()
+    public void RidingAMoveFloorMakesItTheParentAtUnitWorldScaleUntilThePlayerLeaves()
     {
         Host.Frame();
         var moving = Thing("MoveFloor");
@@ -128,6 +137,11 @@ public class PlatformTests : Scene
         Assert.Equal(1, player.transform.lossyScale.y, 5);
         moving.transform.position = new Vector3(10, 0, 0);
         Assert.Equal(10, player.transform.position.x, 5);
+        Touch(player.gameObject, "OnTriggerExit2D", floor);
+        moving.transform.position = new Vector3(20, 0, 0);
+        Assert.Null(player.transform.parent);
+        Assert.Equal(10, player.transform.position.x, 5);
+        Assert.Equal(1, player.transform.localScale.y, 5);
     }
 
     [Fact]

@@ -40,7 +40,8 @@ namespace DG.Tweening
         /// <summary>Puts the values where they stand this many seconds into a loop.</summary>
         internal abstract void Goto(float time);
 
-        internal virtual void MakeRelative()
+        /// <summary>Only a tweener reads it: on a sequence it has no effect, as in DOTween.</summary>
+        internal void MakeRelative()
         {
             relative = true;
         }
@@ -155,11 +156,6 @@ namespace DG.Tweening
         {
             end += interval;
             return this;
-        }
-
-        internal override void MakeRelative()
-        {
-            items.ForEach(i => i.tween.MakeRelative());
         }
 
         internal override void Begin()

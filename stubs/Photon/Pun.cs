@@ -25,8 +25,14 @@ namespace Photon.Pun
         /// <summary>Only the views that PhotonNetwork.Instantiate makes are this client's own.</summary>
         public bool IsMine { get; internal set; }
 
+        /// <summary>Like Photon's serializer, refuses a scene object as an argument before anything is called.</summary>
         public void RPC(string methodName, RpcTarget target, params object[] parameters)
         {
+            var unsent = parameters.FirstOrDefault(p => p is UnityEngine.Object);
+            if (unsent != null)
+            {
+                throw new InvalidOperationException("cannot serialize(): " + unsent.GetType());
+            }
             foreach (var mb in gameObject.components.OfType<MonoBehaviour>().ToList())
             {
                 var method = mb.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)

@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine's value types (a host program, not rebuilt here): Vector3, Vector2,
-// Quaternion (identity only) and Color, with the members that src/ uses.
+// Quaternion (identity only), Color and Mathf, with the members that src/ uses.
 using System;
 
 namespace UnityEngine
@@ -102,5 +102,13 @@ namespace UnityEngine
                 default: return new Color(V, p, q);
             }
         }
+    }
+
+    public static class Mathf
+    {
+        public static float Abs(float f) => Math.Abs(f);
+
+        /// <summary>1 for zero and above, else -1.</summary>
+        public static float Sign(float f) => f >= 0 ? 1 : -1;
     }
 }

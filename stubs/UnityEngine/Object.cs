@@ -218,15 +218,17 @@ namespace UnityEngine
 
         public Transform root => parent == null ? this : parent.root;
 
-        /// <summary>Setting the parent keeps the world position.</summary>
+        /// <summary>Setting the parent keeps the world position and scale.</summary>
         public Transform parent
         {
             get => parentTransform;
             set
             {
                 var world = position;
+                var scale = lossyScale;
                 SetParent(value);
                 position = world;
+                localScale = value == null ? scale : Vector3.Unscale(scale, value.lossyScale);
             }
         }
 

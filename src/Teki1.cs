@@ -60,9 +60,8 @@ public class Teki1 : MonoBehaviour
         {
             // Moves 0.1 units per frame toward the target point.
             transform.Translate((camera1.transform.position + new Vector3(5, 3, 10) - transform.position).normalized * 0.1f);
-            // Passes to stage 3 while still farther than 0.3 from the target, so stage 2 usually
-            // lasts one frame and stage 3 snaps to the point.
-            if(Vector3.Distance(camera1.transform.position + new Vector3(5, 3, 10), transform.position) > 0.3f)
+            // Passes to stage 3 once within 0.3 of the target, where stage 3 snaps to the point.
+            if(Vector3.Distance(camera1.transform.position + new Vector3(5, 3, 10), transform.position) < 0.3f)
             {
                 keika = 3;
                 return;

@@ -59,8 +59,8 @@ public class Teki1_1 : MonoBehaviour
         {
             // Moves 0.1 units per frame toward the point below the camera's centre.
             transform.Translate((camera1.transform.position + new Vector3(5, -3, 10) - transform.position).normalized * 0.1f);
-            // Moves on to stage 3 while still farther than 0.3 units from the target point.
-            if (Vector3.Distance(camera1.transform.position + new Vector3(5, -3, 10), transform.position) > 0.3f)
+            // Moves on to stage 3 once within 0.3 units of the target point.
+            if (Vector3.Distance(camera1.transform.position + new Vector3(5, -3, 10), transform.position) < 0.3f)
             {
                 keika = 3;
                 return;

@@ -56,8 +56,8 @@ public class Teki2 : MonoBehaviour
         if (keika == 2)
         {
             transform.Translate((camera1.transform.position + new Vector3(5, -3, 10) - transform.position).normalized * 0.3f);
-            // Passes to stage 3 while still more than 0.1 from (5,-3).
-            if (Vector3.Distance(camera1.transform.position + new Vector3(5, -3, 10), transform.position) > 0.1f)
+            // Passes to stage 3 once within 0.1 of (5,-3).
+            if (Vector3.Distance(camera1.transform.position + new Vector3(5, -3, 10), transform.position) < 0.1f)
             {
                 keika = 3;
                 return;

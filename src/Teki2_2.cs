@@ -65,7 +65,7 @@ public class Teki2_2 : MonoBehaviour
             // Targets are camera-relative, so the path follows the scrolling view rather than
             // fixed world points.
             transform.Translate(((camera1.transform.position + new Vector3(5, 3, 10)) - transform.position).normalized * 0.3f);
-            if (Vector3.Distance(camera1.transform.position + new Vector3(5, 3, 10), transform.position) > 0.1f)
+            if (Vector3.Distance(camera1.transform.position + new Vector3(5, 3, 10), transform.position) < 0.1f)
             {
                 keika = 3;
             }

@@ -69,7 +69,7 @@ public class Teki4 : MonoBehaviour
             // Each frame moves at most 0.3 units toward a camera-relative point, so the speed
             // depends on the frame rate.
             transform.Translate(((camera1.transform.position + new Vector3(5, -3, 10)) - transform.position).normalized * 0.3f);
-            if (Vector3.Distance(camera1.transform.position + new Vector3(5, -3, 10), transform.position) > 0.1f)
+            if (Vector3.Distance(camera1.transform.position + new Vector3(5, -3, 10), transform.position) < 0.1f)
             {
                 keika = 3;
             }

@@ -70,7 +70,7 @@ public class Teki4_2 : MonoBehaviour
             // The entry target is 5 right and 3 below the camera, offset 10 in z toward the play
             // plane.
             transform.Translate(((camera1.transform.position + new Vector3(5, -3, 10)) - transform.position).normalized * 0.3f);
-            if (Vector3.Distance(camera1.transform.position + new Vector3(5, -3, 10), transform.position) > 0.1f)
+            if (Vector3.Distance(camera1.transform.position + new Vector3(5, -3, 10), transform.position) < 0.1f)
             {
                 keika = 3;
             }

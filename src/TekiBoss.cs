@@ -147,7 +147,7 @@ public class TekiBoss : MonoBehaviour
             {
                 kage.transform.Translate(((camera1.transform.position + new Vector3(14, 2, 10)) - kage.transform.position).normalized * 0.1f);
 
-                if (Vector3.Distance(camera1.transform.position + new Vector3(14, 2, 10), kage.transform.position) > 0.05f)
+                if (Vector3.Distance(camera1.transform.position + new Vector3(14, 2, 10), kage.transform.position) < 0.05f)
                 {
                     jyoutai = 2;
                 }
@@ -162,7 +162,7 @@ public class TekiBoss : MonoBehaviour
             hpBar.gameObject.SetActive(true);
 
             transform.Translate(((camera1.transform.position + new Vector3(5, 0, 10)) - transform.position).normalized * 0.1f);
-            if (Vector3.Distance(camera1.transform.position + new Vector3(5, 0, 10), transform.position) > 0.1f)
+            if (Vector3.Distance(camera1.transform.position + new Vector3(5, 0, 10), transform.position) < 0.1f)
             {
                 AudioSource.PlayClipAtPoint(kaishi, transform.position);
                 jyoutai = 3;

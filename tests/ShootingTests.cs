@@ -131,11 +131,11 @@ public class ShootingTests : Scene
     public void Teki1StartsAtATouchFiresTakesItsPlaceThenLeavesAndResetsAtZeroLives()
     {
         var teki = Enemy<Teki1>(0.5f, 2);
-        teki.transform.position = new Vector3(30, 0, 0);
+        teki.transform.position = new Vector3(8, 0, 0);
         Host.Frames(10);
-        Assert.Equal(30, teki.transform.position.x);
+        Assert.Equal(8, teki.transform.position.x);
         Touch(teki.gameObject, "OnTriggerEnter2D", player.gameObject);
-        Host.Frames(32);
+        Host.Frames(71);
         Assert.Equal(new Vector3(5, 3, 0).ToString(), teki.transform.position.ToString());
         Assert.Single(Bullets());
         Host.Frames(91);
@@ -143,13 +143,27 @@ public class ShootingTests : Scene
         Assert.True(teki.transform.position.y < 3);
         player.zanki = 0;
         Host.Frame();
-        Assert.Equal(30, teki.transform.position.x);
+        Assert.Equal(8, teki.transform.position.x);
+    }
+
+    [Fact]
+    public void EachEnemyFliesToItsPlaceBeforeItFires()
+    {
+        var enemies = new MonoBehaviour[] { Enemy<Teki1>(0.05f, 5), Enemy<Teki1_1>(0.05f, 5), Enemy<Teki2>(0.05f, 5), Enemy<Teki2_2>(0.05f, 5), Enemy<Teki4>(0.05f, 5) };
+        Host.Frame();
+        foreach (var teki in enemies)
+        {
+            Touch(teki.gameObject, "OnTriggerEnter2D", player.gameObject);
+        }
+        Host.Frames(10);
+        Assert.Empty(Bullets());
     }
 
     [Fact]
     public void Teki2FiresThreeBulletsAtThePlayerAndFiveAboveAndBelow()
     {
         var teki = Enemy<Teki2>(0.1f, 5);
+        Host.Set(camera.GetComponent<CameraShooting>(), "velX", 3f);
         Host.Frame();
         Touch(teki.gameObject, "OnTriggerEnter2D", player.gameObject);
         while (Bullets().Length == 0)
@@ -166,9 +180,10 @@ public class ShootingTests : Scene
     public void EightWayBulletsEachMove03AFrameInTheirOwnDirection()
     {
         var teki = Enemy<Teki4>(0.1f, 5);
+        Host.Set(camera.GetComponent<CameraShooting>(), "velX", 3f);
         Host.Frame();
         Touch(teki.gameObject, "OnTriggerEnter2D", player.gameObject);
-        Host.Frames(8);
+        Host.Frames(29);
         var bullets = Bullets();
         Assert.Equal(8, bullets.Length);
         var before = bullets.Select(b => b.transform.position).ToArray();
@@ -254,9 +269,15 @@ public class ShootingTests : Scene
         Host.Frames(60);
         Assert.False(hpBar.gameObject.activeInHierarchy);
         Assert.Equal(new Vector3(10, 10, 0).ToString(), boss.transform.position.ToString());
+        camera.transform.position = new Vector3(560, 0, -10);
+        Host.Frame();
         camera.transform.position = new Vector3(561, 0, -10);
         Host.Frames(3);
+        Assert.False(hpBar.gameObject.activeInHierarchy);
+        Host.Frames(291);
         Assert.True(hpBar.gameObject.activeInHierarchy);
+        Assert.True(boss.transform.position.y > 9);
+        Host.Frames(111);
         Assert.Equal(new Vector3(566, 0, 0).ToString(), boss.transform.position.ToString());
         Host.Frames(62);
         Assert.Equal(8, Bullets().Length);

@@ -86,8 +86,8 @@ public class Data : MonoBehaviour
 
         GetRanking();   //ランキングを取得
 
-        // Entry is allowed only if the time is at or below fifth place.
-        if (rankingValue[4] >= clearTime)
+        // Entry is allowed only if the time is below fifth place; a tie would not be entered.
+        if (rankingValue[4] > clearTime)
         {
             inputField.enabled = true;
             kousin.SetActive(true);

@@ -80,8 +80,8 @@ public class Data2 : MonoBehaviour
 
         GetRanking();   //ランキングを取得
 
-        // Entry is allowed only at or below the fifth-place time.
-        if (rankingValue[4] >= clearTime)
+        // Entry is allowed only below the fifth-place time; a tie would not be entered.
+        if (rankingValue[4] > clearTime)
         {
             inputField.enabled = true;
             kousin.SetActive(true);

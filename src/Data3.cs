@@ -65,9 +65,9 @@ public class Data3 : MonoBehaviour
         inputField = InputField.GetComponent<InputField>();
 
         GetRanking();
-        // Entry is offered only if the time beats or ties the fifth place, e.g. 1500 <= 2000
-        // qualifies.
-        if (rankingValue[4] >= clearTime)
+        // Entry is offered only if the time beats the fifth place, e.g. 1500 < 2000 qualifies;
+        // a tie would not be entered.
+        if (rankingValue[4] > clearTime)
         {
             inputField.enabled = true;
             kousin.SetActive(true);

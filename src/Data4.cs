@@ -63,8 +63,9 @@ public class Data4 : MonoBehaviour
         inputField = InputField.GetComponent<InputField>();
 
         GetRanking();
-        // Entry is offered only if the score meets or beats fifth place, e.g. 7 >= 5 qualifies.
-        if (rankingValue[4] <= clearTime)
+        // Entry is offered only if the score beats fifth place, e.g. 7 > 5 qualifies; a tie would
+        // not be entered.
+        if (rankingValue[4] < clearTime)
         {
             inputField.enabled = true;
             kousin.SetActive(true);

@@ -8,6 +8,7 @@ using UnityEngine.SceneManagement;
 public class Ranking : MonoBehaviour
 {
     int a = 1;
+    string[] jyuni = { "st ", "nd ", "rd ", "th ", "th " };
     /// <summary>
     /// Key sets here must match the ones each stage's result screen writes, or saved entries will
     /// not show.
@@ -174,6 +175,8 @@ public class Ranking : MonoBehaviour
         {
             Debug.Log("Delete");
             PlayerPrefs.DeleteAll();
+            // Reloads the screen so the lists go back to their defaults.
+            SceneManager.LoadScene(SceneManager.GetActiveScene().name);
         }
 
         //エンターキーでメニュー画面に戻るプログラム
@@ -208,7 +211,7 @@ public class Ranking : MonoBehaviour
             for (int i = 0; i < rankingText.Length; i++)
             {
                 int j = i + 1;
-                rankingText[i].text = j + "st " + rankname[i] + " " + rankingValue[i].ToString("F1");
+                rankingText[i].text = j + jyuni[i] + rankname[i] + " " + rankingValue[i].ToString("F1");
             }
         }
         if(a == 2)
@@ -218,7 +221,7 @@ public class Ranking : MonoBehaviour
             for (int i = 0; i < rankingText.Length; i++)
             {
                 int j = i + 1;
-                rankingText[i].text = j + "st " + rankname2[i] + " " + rankingValue2[i].ToString("F1");
+                rankingText[i].text = j + jyuni[i] + rankname2[i] + " " + rankingValue2[i].ToString("F1");
             }
         }
         if (a == 3)
@@ -228,7 +231,7 @@ public class Ranking : MonoBehaviour
             for (int i = 0; i < rankingText.Length; i++)
             {
                 int j = i + 1;
-                rankingText[i].text = j + "st " + rankname3[i] + " " + rankingValue3[i].ToString("F1");
+                rankingText[i].text = j + jyuni[i] + rankname3[i] + " " + rankingValue3[i].ToString("F1");
             }
         }
         if (a == 4)
@@ -239,7 +242,7 @@ public class Ranking : MonoBehaviour
             {
                 int j = i + 1;
                 // Scores are shown without the one-decimal format the times use.
-                rankingText[i].text = j + "st " + ranknamemini[i] + " " + rankingValuemini[i].ToString();
+                rankingText[i].text = j + jyuni[i] + ranknamemini[i] + " " + rankingValuemini[i].ToString();
             }
         }
     }

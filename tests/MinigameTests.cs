@@ -107,6 +107,16 @@ public class MinigameTests : Scene
     }
 
     [Fact]
+    public void Data4OffersNoEntryForATieWithFifthPlace()
+    {
+        Make<MatoController>("MatoController").score = 5;
+        BuildClearMinigame();
+        Host.Frame();
+        Assert.False(kousin.activeInHierarchy);
+        Assert.False(field.interactable);
+    }
+
+    [Fact]
     public void MinigamePlayerTurnsJumpsAndFiresTheWayItFaces()
     {
         var go = new GameObject("Player") { tag = "Player" };

@@ -29,13 +29,13 @@ public class RankingTests : Scene
         Host.Frame();
         Assert.Equal("ランキング（初級）", title.text);
         Assert.Equal("1st Pelvetor 54.5", rows[0].text);
-        Assert.Equal("2st Neo 12.3", rows[1].text);
+        Assert.Equal("2nd Neo 12.3", rows[1].text);
         Press(KeyCode.D, KeyCode.D, KeyCode.D, KeyCode.D);
         Assert.Equal("ランキング（ミニゲーム）", title.text);
         Assert.Equal("1st Random-chan 30", rows[0].text);
         Press(KeyCode.A);
         Assert.Equal("ランキング（上級）", title.text);
-        Assert.Equal("5st GaltaVik 2000.0", rows[4].text);
+        Assert.Equal("5th GaltaVik 2000.0", rows[4].text);
         Host.Frame(KeyCode.Return);
         Assert.Equal("Menu", SceneManager.GetActiveScene().name);
     }

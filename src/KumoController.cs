@@ -25,7 +25,7 @@ public class KumoController : MonoBehaviour
         if (delta> span)
         {
             delta = 0;
-            GameObject Kumo = Instantiate(KumoPrefab) as GameObject;
+            GameObject Kumo = Instantiate(KumoPrefab);
             // Integer overload: heights -10 to 59, upper bound exclusive.
             int itiz = Random.Range(-10, 60);
             float magni = Random.Range(1.0f,itiy);

@@ -224,7 +224,7 @@ public class PlayerController : MonoBehaviour
             {
                 AudioSource.PlayClipAtPoint(clip1, transform.position);
                 look = key;
-                GameObject Tama = (GameObject)Instantiate(TamaPrefab);
+                GameObject Tama = Instantiate(TamaPrefab);
                 Tama.transform.position = new Vector3(key * 1 + transform.position.x, transform.position.y, 0);
             }
         }
@@ -235,7 +235,7 @@ public class PlayerController : MonoBehaviour
             {
                 AudioSource.PlayClipAtPoint(clip2, transform.position);
                 look = key;
-                GameObject Tama2 = (GameObject)Instantiate(Tama2Prefab);
+                GameObject Tama2 = Instantiate(Tama2Prefab);
                 Tama2.transform.position = new Vector3(key * 1 + transform.position.x, transform.position.y, 0);
             }
         }

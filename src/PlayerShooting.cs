@@ -140,7 +140,7 @@ public class PlayerShooting : MonoBehaviour
         if (Input.GetMouseButtonDown(0))
         {
             AudioSource.PlayClipAtPoint(shoot1, transform.position);
-            GameObject Tama = (GameObject)Instantiate(tama1);
+            GameObject Tama = Instantiate(tama1);
             Tama.transform.position = new Vector3(1 + transform.position.x, transform.position.y, 0);
         }
 
@@ -148,7 +148,7 @@ public class PlayerShooting : MonoBehaviour
         if (Input.GetMouseButtonDown(1))
         {
             AudioSource.PlayClipAtPoint(shoot2, transform.position);
-            GameObject Tama = (GameObject)Instantiate(tama2);
+            GameObject Tama = Instantiate(tama2);
             Tama.transform.position = new Vector3(1 + transform.position.x, transform.position.y, 0);
         }
 

@@ -78,9 +78,9 @@ public class Teki2_2 : MonoBehaviour
             if (tamadelta >= tamaspan)
             {
                 AudioSource.PlayClipAtPoint(shoot, transform.position);
-                GameObject tamaclone = (GameObject)Instantiate(tama);
-                GameObject tamaclone_2 = (GameObject)Instantiate(tama);
-                GameObject tamaclone_3 = (GameObject)Instantiate(tama);
+                GameObject tamaclone = Instantiate(tama);
+                GameObject tamaclone_2 = Instantiate(tama);
+                GameObject tamaclone_3 = Instantiate(tama);
                 tamaclone.transform.position = transform.position;
                 tamaclone_2.transform.position = transform.position;
                 tamaclone_3.transform.position = transform.position;

@@ -85,14 +85,14 @@ public class Teki4 : MonoBehaviour
             if (tamadelta >= tamaspan)
             {
                 AudioSource.PlayClipAtPoint(shoot, transform.position);
-                GameObject tamaclone = (GameObject)Instantiate(tama);
-                GameObject tamaclone_2 = (GameObject)Instantiate(tama);
-                GameObject tamaclone_3 = (GameObject)Instantiate(tama);
-                GameObject tamaclone_4 = (GameObject)Instantiate(tama);
-                GameObject tamaclone_5 = (GameObject)Instantiate(tama);
-                GameObject tamaclone_6 = (GameObject)Instantiate(tama);
-                GameObject tamaclone_7 = (GameObject)Instantiate(tama);
-                GameObject tamaclone_8 = (GameObject)Instantiate(tama);
+                GameObject tamaclone = Instantiate(tama);
+                GameObject tamaclone_2 = Instantiate(tama);
+                GameObject tamaclone_3 = Instantiate(tama);
+                GameObject tamaclone_4 = Instantiate(tama);
+                GameObject tamaclone_5 = Instantiate(tama);
+                GameObject tamaclone_6 = Instantiate(tama);
+                GameObject tamaclone_7 = Instantiate(tama);
+                GameObject tamaclone_8 = Instantiate(tama);
                 tamaclone.transform.position = transform.position;
                 tamaclone_2.transform.position = transform.position;
                 tamaclone_3.transform.position = transform.position;

@@ -95,12 +95,12 @@ public class Teki5 : MonoBehaviour
             if (tamadelta >= tamaspan)
             {
                 AudioSource.PlayClipAtPoint(shoot, transform.position);
-                GameObject tamaclone = (GameObject)Instantiate(tama);
+                GameObject tamaclone = Instantiate(tama);
                 // Bullets appear 10 to the right and 5 above or below the enemy. They aim crossed,
                 // at 5 below and 5 above the player, measured from the enemy itself.
                 tamaclone.transform.position = transform.position + new Vector3(10, 5, 0);
                 tamaclone.GetComponent<tekitama2>().muki = ((player.transform.position + new Vector3(0, -5, 0)) - transform.position).normalized * 0.3f;
-                GameObject tamaclone_2 = (GameObject)Instantiate(tama);
+                GameObject tamaclone_2 = Instantiate(tama);
                 tamaclone_2.transform.position = transform.position+ new Vector3(10, -5, 0);
                 tamaclone_2.GetComponent<tekitama2>().muki = ((player.transform.position + new Vector3(0,5, 0)) - transform.position).normalized * 0.3f;
 

@@ -90,10 +90,10 @@ public class Teki6 : MonoBehaviour
             if (tamadelta >= tamaspan)
             {
                 AudioSource.PlayClipAtPoint(shoot, transform.position);
-                GameObject tamaclone = (GameObject)Instantiate(tama);
+                GameObject tamaclone = Instantiate(tama);
                 tamaclone.transform.position = transform.position;
                 tamaclone.GetComponent<tekitama2>().muki = new Vector3(tamaX,tamaY, 0).normalized * 0.3f;
-                GameObject tamaclone_2 = (GameObject)Instantiate(tama);
+                GameObject tamaclone_2 = Instantiate(tama);
                 tamaclone_2.transform.position = transform.position;
                 // The second bullet always flies exactly opposite the first.
                 tamaclone_2.GetComponent<tekitama2>().muki = new Vector3(-tamaX, -tamaY, 0).normalized * 0.3f;

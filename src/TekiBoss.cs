@@ -183,14 +183,14 @@ public class TekiBoss : MonoBehaviour
             if (span < delta)
             {
                 AudioSource.PlayClipAtPoint(shoot, transform.position);
-                GameObject tamaclone_2 = (GameObject)Instantiate(tama);
-                GameObject tamaclone_3 = (GameObject)Instantiate(tama);
-                GameObject tamaclone_4 = (GameObject)Instantiate(tama);
-                GameObject tamaclone_5 = (GameObject)Instantiate(tama);
-                GameObject tamaclone_6 = (GameObject)Instantiate(tama);
-                GameObject tamaclone_7 = (GameObject)Instantiate(tama);
-                GameObject tamaclone_8 = (GameObject)Instantiate(tama);
-                GameObject tamaclone_9 = (GameObject)Instantiate(tama);
+                GameObject tamaclone_2 = Instantiate(tama);
+                GameObject tamaclone_3 = Instantiate(tama);
+                GameObject tamaclone_4 = Instantiate(tama);
+                GameObject tamaclone_5 = Instantiate(tama);
+                GameObject tamaclone_6 = Instantiate(tama);
+                GameObject tamaclone_7 = Instantiate(tama);
+                GameObject tamaclone_8 = Instantiate(tama);
+                GameObject tamaclone_9 = Instantiate(tama);
                 tamaclone_2.transform.position = transform.position;
                 tamaclone_3.transform.position = transform.position;
                 tamaclone_4.transform.position = transform.position;
@@ -212,7 +212,7 @@ public class TekiBoss : MonoBehaviour
             if (span2 < delta2)
             {
                 AudioSource.PlayClipAtPoint(shoot2, transform.position);
-                GameObject tamaclone = (GameObject)Instantiate(tama2);
+                GameObject tamaclone = Instantiate(tama2);
                 tamaclone.transform.position = transform.position;
                 delta2 = 0;
             }
@@ -249,7 +249,7 @@ public class TekiBoss : MonoBehaviour
             if (span < delta)
             {
                 AudioSource.PlayClipAtPoint(shoot, transform.position);
-                GameObject tamaclone = (GameObject)Instantiate(tama);
+                GameObject tamaclone = Instantiate(tama);
                 tamaclone.transform.position = transform.position;
                 tamaclone.GetComponent<tekitama2>().muki = new Vector3(Random.Range(-1.0f, 1.0f), Random.Range(-1.0f, 1.0f), 0).normalized * 0.1f;
 
@@ -263,7 +263,7 @@ public class TekiBoss : MonoBehaviour
                 delta2 = delta2 + Time.deltaTime;
                 if (delta2 > span2)
                 {
-                    GameObject tamaclone = (GameObject)Instantiate(tama);
+                    GameObject tamaclone = Instantiate(tama);
                     tamaclone.transform.position = transform.position;
                     tamaclone.GetComponent<tekitama2>().muki = ((player.transform.position) - transform.position).normalized * 0.3f;
 

@@ -192,7 +192,7 @@ public class player_minigame : MonoBehaviour
             GameObject newTama = Instantiate(TamaPrefab);
             // The shot spawns 1 unit to the facing side at the player's height. At x=3 facing
             // left, it spawns at x=2.
-            newTama.transform.position = new Vector3((float)key * 1f + transform.position.x, transform.position.y, 0);
+            newTama.transform.position = new Vector3(key * 1f + transform.position.x, transform.position.y, 0);
             Debug.Log("look" + look);
         }
         if (Input.GetMouseButtonDown(1) && TamaUti == true)
@@ -201,7 +201,7 @@ public class player_minigame : MonoBehaviour
 
 				look = key;
 			GameObject newTama = Instantiate(Tama2Prefab);
-            newTama.transform.position = new Vector3((float)key * 1f + transform.position.x, transform.position.y, 0);
+            newTama.transform.position = new Vector3(key * 1f + transform.position.x, transform.position.y, 0);
 
         }
     }

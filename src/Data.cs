@@ -79,7 +79,7 @@ public class Data : MonoBehaviour
         timer = GameObject.Find("TimerController");
         // Expects a TimerController object with Timer in the scene; without it this throws.
         clearTime = timer.GetComponent<Timer>().time;
-        inputField = InputField        .GetComponent<InputField>();
+        inputField = InputField.GetComponent<InputField>();
 
         
         

@@ -73,7 +73,7 @@ public class Data2 : MonoBehaviour
     {
         timer = GameObject.Find("TimerController");
         clearTime = timer.GetComponent<Timer>().time;
-        inputField = InputField        .GetComponent<InputField>();
+        inputField = InputField.GetComponent<InputField>();
 
 
 

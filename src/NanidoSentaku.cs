@@ -43,7 +43,7 @@ public class NanidoSentaku : MonoBehaviour
         }
         if (a == 3)
         {
-            nannido.transform.position = new Vector3(-2.38f, 0.7f, 00);
+            nannido.transform.position = new Vector3(-2.38f, 0.7f, 0);
             if (Input.GetKeyDown(KeyCode.Return))
             {
                 SceneManager.LoadScene("Main3");

@@ -35,7 +35,7 @@ public class Teki2_2 : MonoBehaviour
     {
         keika = 1;
         startPosition = transform.position;
-        player = GameObject.FindGameObjectWithTag("Player"); ;
+        player = GameObject.FindGameObjectWithTag("Player");
         camera1 = GameObject.FindGameObjectWithTag("MainCamera");
     }
 

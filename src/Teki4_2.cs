@@ -39,7 +39,7 @@ public class Teki4_2 : MonoBehaviour
     {
         keika = 1;
         startPosition = transform.position;
-        player = GameObject.FindGameObjectWithTag("Player"); ;
+        player = GameObject.FindGameObjectWithTag("Player");
         camera1 = GameObject.FindGameObjectWithTag("MainCamera");
     }
 

@@ -50,7 +50,7 @@ public class Teki6 : MonoBehaviour
     {
         keika = 3;
         startPosition = transform.position;
-        player = GameObject.FindGameObjectWithTag("Player"); ;
+        player = GameObject.FindGameObjectWithTag("Player");
         camera1 = GameObject.FindGameObjectWithTag("MainCamera");
     }
 

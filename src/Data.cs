@@ -133,12 +133,12 @@ public class Data : MonoBehaviour
                     // Swap-and-carry insert: the new entry takes slot i and the displaced one
                     // moves on to later slots, pushing the last one off. Example: 60 into
                     // {54.5,70,111,150,1000} gives {54.5,60,70,111,150}.
-                    string w = rankname[i];
-                    float s = rankingValue[i];
+                    string tempN = rankname[i];
+                    float tempVal = rankingValue[i];
                     rankname[i] = CName;
                     rankingValue[i] = _value;
-                    CName = w;
-                    _value = s;
+                    CName = tempN;
+                    _value = tempVal;
                     
                     changed = true;
                 }
@@ -182,9 +182,9 @@ public class Data : MonoBehaviour
         // Left Ctrl submits, and only until one entry succeeds.
         if (Input.GetKeyDown(KeyCode.LeftControl) && !changed)
         {
-            string aho = inputField.text;
-            Debug.Log(aho);
-            SetRanking(clearTime,aho);
+            string inputName = inputField.text;
+            Debug.Log(inputName);
+            SetRanking(clearTime, inputName);
             
 
         }

@@ -122,12 +122,12 @@ public class Data2 : MonoBehaviour
                     kousinkaburi.SetActive(false);
                     // Carries the displaced entry down, as in Data; a fifth entry that gets pushed
                     // out is dropped.
-                    string w = rankname[i];
-                    float s = rankingValue[i];
+                    string tempN = rankname[i];
+                    float tempVal = rankingValue[i];
                     rankname[i] = CName;
                     rankingValue[i] = _value;
-                    CName = w;
-                    _value = s;
+                    CName = tempN;
+                    _value = tempVal;
                     changed = true;
                 }
                 else
@@ -168,9 +168,9 @@ public class Data2 : MonoBehaviour
         // Left Ctrl submits the typed name once, until it is accepted.
         if (Input.GetKeyDown(KeyCode.LeftControl) && !changed)
         {
-            string aho = inputField.text;
-            Debug.Log(aho);
-            SetRanking(clearTime, aho);
+            string inputName = inputField.text;
+            Debug.Log(inputName);
+            SetRanking(clearTime, inputName);
 
 
         }

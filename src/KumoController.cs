@@ -27,9 +27,9 @@ public class KumoController : MonoBehaviour
             delta = 0;
             GameObject Kumo = Instantiate(KumoPrefab);
             // Integer overload: heights -10 to 59, upper bound exclusive.
-            int itiz = Random.Range(-10, 60);
+            int height = Random.Range(-10, 60);
             float magni = Random.Range(1.0f,itiy);
-            Kumo.transform.position = new Vector3(-30, itiz, 0f);
+            Kumo.transform.position = new Vector3(-30, height, 0f);
             // Scale is 0.1 times a factor from 1 to itiy, e.g. itiy 5 gives 0.1 to 0.5.
             Kumo.transform.localScale = new Vector3(0.1f*magni,0.1f*magni, 1f);
         }

@@ -20,8 +20,8 @@ public class MatoController : MonoBehaviour
         if (SceneManager.GetActiveScene().name == "miniGame1")
         { 
             // The first target always appears on the left edge at a random height.
-            float k = Random.Range(-5.34f, 4.5f);
-            GameObject matoObject1 = Instantiate(mato1, new Vector3(-9.6f, k, 0), Quaternion.identity);
+            float height = Random.Range(-5.34f, 4.5f);
+            GameObject matoObject1 = Instantiate(mato1, new Vector3(-9.6f, height, 0), Quaternion.identity);
             matoObject1.transform.parent = this.transform;
             timer = GameObject.Find("Timer");
         }
@@ -42,32 +42,32 @@ public class MatoController : MonoBehaviour
         foreach(Transform n in gameObject.transform){
             Destroy(n.gameObject);
         }
-        // Range(1, 3) on int yields 1 or 2: mtk picks the prefab, mtk2 the left or right edge,
+        // Range(1, 3) on int yields 1 or 2: kind picks the prefab, side the left or right edge,
         // four equal chances.
-        int mtk=Random.Range(1, 3);
-        int mtk2=Random.Range(1, 3);
-        if (mtk == 1 && mtk2==1)
+        int kind=Random.Range(1, 3);
+        int side=Random.Range(1, 3);
+        if (kind == 1 && side==1)
         {
-            float k = Random.Range(-5.34f, 4.5f);
-            GameObject matoObject = Instantiate(mato1, new Vector3(-9.6f, k, 0), Quaternion.identity);
+            float height = Random.Range(-5.34f, 4.5f);
+            GameObject matoObject = Instantiate(mato1, new Vector3(-9.6f, height, 0), Quaternion.identity);
             matoObject.transform.parent = this.transform;
         }
-        if (mtk == 2 && mtk2 == 1)
+        if (kind == 2 && side == 1)
         {
-            float k = Random.Range(-5.34f, 4.5f);
-            GameObject matoObject = Instantiate(mato2, new Vector3(-9.6f, k, 0), Quaternion.identity);
+            float height = Random.Range(-5.34f, 4.5f);
+            GameObject matoObject = Instantiate(mato2, new Vector3(-9.6f, height, 0), Quaternion.identity);
             matoObject.transform.parent = this.transform;
         }
-        if (mtk == 1 && mtk2 == 2)
+        if (kind == 1 && side == 2)
         {
-            float k = Random.Range(-5.34f, 4.5f); 
-            GameObject matoObject = Instantiate(mato1, new Vector3(9.87f, k, 0), Quaternion.identity);
+            float height = Random.Range(-5.34f, 4.5f); 
+            GameObject matoObject = Instantiate(mato1, new Vector3(9.87f, height, 0), Quaternion.identity);
             matoObject.transform.parent = this.transform;
         }
-        if (mtk == 2 && mtk2 == 2)
+        if (kind == 2 && side == 2)
         {
-            float k = Random.Range(-5.34f, 4.5f);
-            GameObject matoObject = Instantiate(mato2, new Vector3(9.87f, k, 0), Quaternion.identity);
+            float height = Random.Range(-5.34f, 4.5f);
+            GameObject matoObject = Instantiate(mato2, new Vector3(9.87f, height, 0), Quaternion.identity);
             matoObject.transform.parent = this.transform;
         }
 

@@ -3,11 +3,11 @@ using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 
 /// <summary>
-/// Screen showing one of four lists at a time; a selects which, 1 to 4.
+/// Screen showing one of four lists at a time; board selects which, 1 to 4.
 /// </summary>
 public class Ranking : MonoBehaviour
 {
-    int a = 1;
+    int board = 1;
     string[] jyuni = { "st ", "nd ", "rd ", "th ", "th " };
     /// <summary>
     /// Key sets here must match the ones each stage's result screen writes, or saved entries will
@@ -187,9 +187,9 @@ public class Ranking : MonoBehaviour
         // D moves right, capped at 4.
         if(Input.GetKeyDown(KeyCode.D))
         {
-            if (a == 1 || a == 2 || a == 3)
+            if (board == 1 || board == 2 || board == 3)
             {
-                a++;
+                board++;
             }
 
         }
@@ -197,13 +197,13 @@ public class Ranking : MonoBehaviour
         // A moves left, floored at 1.
         if (Input.GetKeyDown(KeyCode.A))
         {
-            if (a == 4 || a == 3 || a == 2)
+            if (board == 4 || board == 3 || board == 2)
             {
-                a--;
+                board--;
             }
 
         }
-        if (a == 1)
+        if (board == 1)
         {
             Title.GetComponent<Text>().text = "ランキング（初級）";
             // Reloads from PlayerPrefs every frame so the shown list reflects any change.
@@ -214,7 +214,7 @@ public class Ranking : MonoBehaviour
                 rankingText[i].text = j + jyuni[i] + rankname[i] + " " + rankingValue[i].ToString("F1");
             }
         }
-        if(a == 2)
+        if(board == 2)
         {
             Title.GetComponent<Text>().text = "ランキング（中級）";
             GetRanking(ranking2, rankingBanngou2, rankname2, rankingValue2);
@@ -224,7 +224,7 @@ public class Ranking : MonoBehaviour
                 rankingText[i].text = j + jyuni[i] + rankname2[i] + " " + rankingValue2[i].ToString("F1");
             }
         }
-        if (a == 3)
+        if (board == 3)
         {
             Title.GetComponent<Text>().text = "ランキング（上級）";
             GetRanking(ranking3, rankingBanngou3, rankname3, rankingValue3);
@@ -234,7 +234,7 @@ public class Ranking : MonoBehaviour
                 rankingText[i].text = j + jyuni[i] + rankname3[i] + " " + rankingValue3[i].ToString("F1");
             }
         }
-        if (a == 4)
+        if (board == 4)
         {
             Title.GetComponent<Text>().text = "ランキング（ミニゲーム）";
             GetRanking(rankingmini, rankingBanngoumini, ranknamemini, rankingValuemini);

@@ -14,7 +14,7 @@ public class player_minigame : MonoBehaviour
     float jumpForce = 12.5f;
     float WalkSpeed = 0.13f;
     public bool onGround = true;
-    public GameObject TamaPrefab;//biginstantをして発射
+    public GameObject TamaPrefab;//Instantiateをして発射
     public GameObject Tama2Prefab;
     bool Hitted;
     /// <summary>

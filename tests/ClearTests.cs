@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>J8: the clear screens and the time boards.</summary>
+/// <summary>The clear screens and the time boards.</summary>
 public class ClearTests : Scene
 {
     GameObject kousin, kousinsumi, kousinkaburi;

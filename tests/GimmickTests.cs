@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>J6: flags, magma and pits, the rising lava, moving and fading floors, the bounce pad and the ghost.</summary>
+/// <summary>Flags, magma and pits, the rising lava, moving and fading floors, the bounce pad and the ghost.</summary>
 public class GimmickTests : Scene
 {
     readonly GameObject player;

@@ -4,7 +4,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>J7: the goals and the play-time timer.</summary>
+/// <summary>The goals and the play-time timer.</summary>
 public class GoalTests : Scene
 {
     [Fact]

@@ -4,7 +4,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>J10: the minigame menu, the targets and their countdown, the shooter, the score screen and its board.</summary>
+/// <summary>The minigame menu, the targets and their countdown, the shooter, the score screen and its board.</summary>
 public class MinigameTests : Scene
 {
     GameObject kousin;

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-/// <summary>J3: the difficulty select.</summary>
+/// <summary>The difficulty select.</summary>
 public class NannidoTests : Scene
 {
     readonly GameObject marker;

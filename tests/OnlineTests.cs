@@ -6,7 +6,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>J13 to J16: the online lobby and stage, the Photon sample and the chat helpers.</summary>
+/// <summary>The online lobby and stage, the Photon sample and the chat helpers.</summary>
 public class OnlineTests : Scene
 {
     static GameObject PlayerOnlinePrefab()

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-/// <summary>J4 and J5: the platform player, its camera and its two shots.</summary>
+/// <summary>The platform player, its camera and its two shots.</summary>
 public class PlatformTests : Scene
 {
     readonly PlayerController player;

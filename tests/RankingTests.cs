@@ -3,7 +3,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>J9: the ranking screen.</summary>
+/// <summary>The ranking screen.</summary>
 public class RankingTests : Scene
 {
     readonly Text[] rows = new Text[5];
@@ -49,7 +49,7 @@ public class RankingTests : Scene
     }
 }
 
-/// <summary>J9: Shift+Return back to the menu.</summary>
+/// <summary>Shift+Return back to the menu.</summary>
 public class SceneControllerTests : Scene
 {
     [Fact]

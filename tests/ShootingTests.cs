@@ -4,7 +4,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>J11 and J12: the scrolling stage, its player, the enemies and the boss.</summary>
+/// <summary>The scrolling stage, its player, the enemies and the boss.</summary>
 public class ShootingTests : Scene
 {
     readonly GameObject camera;

@@ -16,8 +16,7 @@ public class Flag2Controller : MonoBehaviour
         {
             // Re-touching the flag sets the same position again and replays the effects.
             col.GetComponent<PlayerController>().CheckPos = this.transform.position;
-            ParticleSystem particle = GetComponent<ParticleSystem>();
-            particle.Play();
+            GetComponent<ParticleSystem>().Play();
             GetComponent<AudioSource>().Play();
         }
     }

@@ -18,8 +18,7 @@ public class FlagController : MonoBehaviour
             // The latest flag touched wins, even one behind an earlier flag.
             col.GetComponent<PlayerController>().CheckPos = this.transform.position;
             Debug.Log(col.GetComponent<PlayerController>().CheckPos);
-            ParticleSystem particle = GetComponent<ParticleSystem>();
-            particle.Play();
+            GetComponent<ParticleSystem>().Play();
             GetComponent<AudioSource>().Play();
         }
     }

@@ -28,7 +28,7 @@ public class MatoController : MonoBehaviour
 
         if (SceneManager.GetActiveScene().name== "ClearMinigame")
         {
-            SceneManager.MoveGameObjectToScene(this.transform.gameObject, SceneManager.GetActiveScene());
+            SceneManager.MoveGameObjectToScene(gameObject, SceneManager.GetActiveScene());
         }
 
         
@@ -90,7 +90,7 @@ public class MatoController : MonoBehaviour
         // with that scene, whichever way the player leaves it.
         if (SceneManager.GetActiveScene().name == "ClearMinigame")
         {
-            SceneManager.MoveGameObjectToScene(this.transform.gameObject, SceneManager.GetActiveScene());
+            SceneManager.MoveGameObjectToScene(gameObject, SceneManager.GetActiveScene());
         }
     }
 }

@@ -72,13 +72,13 @@ public class PlayerController : MonoBehaviour
             if(other.transform.parent.gameObject.tag == "MoveFloor")
             {
                 // Riding a moving floor means becoming its child so the player moves with it.
-                transform.parent = other.transform.parent.gameObject.transform;
+                transform.parent = other.transform.parent;
                 // Dividing by the parent's lossyScale cancels the inherited scale, e.g. a parent
                 // scaled 2 gives a local scale of 0.5; the signs keep the facing and the flip.
                 transform.localScale = new Vector3(
-                Mathf.Sign(transform.localScale.x) / other.transform.parent.gameObject.transform.lossyScale.x,
-                Mathf.Sign(transform.localScale.y) / other.transform.parent.gameObject.transform.lossyScale.y,
-                1f / other.transform.parent.gameObject.transform.lossyScale.z);
+                Mathf.Sign(transform.localScale.x) / other.transform.parent.lossyScale.x,
+                Mathf.Sign(transform.localScale.y) / other.transform.parent.lossyScale.y,
+                1f / other.transform.parent.lossyScale.z);
             }
         }
 

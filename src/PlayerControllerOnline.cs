@@ -67,10 +67,10 @@ public class PlayerControllerOnline : MonoBehaviourPunCallbacks
             // parent's scale so the player keeps its world size, for example a parent scale of 2
             // gives a local scale of 0.5; the signs keep the facing and the flip.
             if(other.transform.parent.gameObject.tag == "MoveFloor"){ 
-                transform.parent = other.transform.parent.gameObject.transform;
+                transform.parent = other.transform.parent;
                
                
-                gameObject.transform.localScale = new Vector3(Mathf.Sign(transform.localScale.x)/other.transform.parent.gameObject.transform.lossyScale.x,Mathf.Sign(transform.localScale.y)/other.transform.parent.gameObject.transform.lossyScale.y,1/other.transform.parent.gameObject.transform.lossyScale.z);
+                gameObject.transform.localScale = new Vector3(Mathf.Sign(transform.localScale.x)/other.transform.parent.lossyScale.x,Mathf.Sign(transform.localScale.y)/other.transform.parent.lossyScale.y,1/other.transform.parent.lossyScale.z);
            }
         }
         // Touching a wall clears grounded so a jump can't start off a wall.

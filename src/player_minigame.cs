@@ -53,8 +53,8 @@ public class player_minigame : MonoBehaviour
             // floor at (2, 0.5, 1) gives (0.5, 2, 1); the signs keep the facing and the flip.
             if(other.transform.parent.gameObject.tag== "MoveFloor")
             {
-                transform.parent = other.transform.parent.gameObject.transform;
-                transform.localScale = new Vector3(Mathf.Sign(transform.localScale.x) / other.transform.parent.gameObject.transform.lossyScale.x, Mathf.Sign(transform.localScale.y) / other.transform.parent.gameObject.transform.lossyScale.y, 1 / other.transform.parent.gameObject.transform.lossyScale.z);
+                transform.parent = other.transform.parent;
+                transform.localScale = new Vector3(Mathf.Sign(transform.localScale.x) / other.transform.parent.lossyScale.x, Mathf.Sign(transform.localScale.y) / other.transform.parent.lossyScale.y, 1 / other.transform.parent.lossyScale.z);
             }
 
         }

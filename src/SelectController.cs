@@ -8,7 +8,7 @@ public class SelectController : MonoBehaviour
 {
     public int i = 1;
     public int a = 1;
-    public UnityEngine.AudioClip clip1;
+    public AudioClip clip1;
     public bool exMode;
 
 
@@ -71,20 +71,20 @@ public class SelectController : MonoBehaviour
                     if (i == 1)
                     {
                         Debug.Log("Main1");
-                        UnityEngine.AudioSource.PlayClipAtPoint(clip1, new Vector3(0f, -3.0f, 0f));
+                        AudioSource.PlayClipAtPoint(clip1, new Vector3(0f, -3.0f, 0f));
                         SceneManager.LoadScene("Main");
                     }
 
                     if (i == 2)
                     {
                         Debug.Log("Main2");
-                        UnityEngine.AudioSource.PlayClipAtPoint(clip1, new Vector3(0f, -3.0f, 0f));
+                        AudioSource.PlayClipAtPoint(clip1, new Vector3(0f, -3.0f, 0f));
                         SceneManager.LoadScene("Nannido");
                     }
                 }
                 else if (exMode)
                 {
-                    UnityEngine.AudioSource.PlayClipAtPoint(clip1, new Vector3(0f, -3.0f, 0f));
+                    AudioSource.PlayClipAtPoint(clip1, new Vector3(0f, -3.0f, 0f));
                     SceneManager.LoadScene("EX");
                 }
             }
